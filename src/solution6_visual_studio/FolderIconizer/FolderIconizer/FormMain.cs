@@ -51,7 +51,7 @@ namespace FolderIconizer
 
         private void CreateFolderSettingsDirectory(string folderPath)
         {
-            string folderSettingsDirectoryPath = folderPath + "\\" + _folderSettingsDirectoryName;
+            string folderSettingsDirectoryPath = Path.Combine(folderPath, _folderSettingsDirectoryName);
             if (!Directory.Exists(folderSettingsDirectoryPath))
             {
                 Directory.CreateDirectory(folderSettingsDirectoryPath);
@@ -60,7 +60,7 @@ namespace FolderIconizer
 
         private void HideFolderSettingsDirectory(string folderPath)
         {
-            string folderSettingsDirectoryPath = folderPath + "\\" + _folderSettingsDirectoryName;
+            string folderSettingsDirectoryPath = Path.Combine(folderPath, _folderSettingsDirectoryName);
             DirectoryInfo folderSettingsDirInfo = new DirectoryInfo(folderSettingsDirectoryPath);
 
             folderSettingsDirInfo.Attributes = FileAttributes.Hidden | FileAttributes.Directory;
@@ -69,13 +69,13 @@ namespace FolderIconizer
 
         private void CopyIconFile(string folderPath, string iconPath)
         {
-            string iconFileDestination = folderPath + "\\" + _folderSettingsDirectoryName + "\\" + _iconFileName;
+            string iconFileDestination = Path.Combine(folderPath, _folderSettingsDirectoryName, _iconFileName);
             File.Copy(iconPath, iconFileDestination, true);
         }
 
         private void CreateDesktopIniFile(string folderPath, string iconPath)
         {
-            string desktopIniPath = folderPath + "\\" + _dekstopIniFileName;
+            string desktopIniPath = Path.Combine(folderPath, _dekstopIniFileName);
 
             if (File.Exists(desktopIniPath))
             {
@@ -98,7 +98,7 @@ namespace FolderIconizer
 
         private void HideDesktopIniFile(string folderPath)
         {
-            string desktopIniPath = folderPath + "\\" + _dekstopIniFileName;
+            string desktopIniPath = Path.Combine(folderPath, _dekstopIniFileName);
 
             FileInfo desktopIniFileInfo = new FileInfo(desktopIniPath);
             desktopIniFileInfo.Attributes = FileAttributes.Hidden | FileAttributes.System;
