@@ -26,12 +26,14 @@ namespace FolderIconizer.Tests
         }
 
         private DragForm _form;
+        private string _dir;
         private string _parent;
 
         [SetUp]
         public void SetUp()
         {
-            _parent = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName(), "parent");
+            _dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            _parent = Path.Combine(_dir, "parent");
             foreach (string name in new[] { "c", "a", "b" })
                 Directory.CreateDirectory(Path.Combine(_parent, name));
             _form = new DragForm();
@@ -42,7 +44,7 @@ namespace FolderIconizer.Tests
         public void TearDown()
         {
             _form.Dispose();
-            Directory.Delete(Path.GetDirectoryName(_parent), true);
+            Directory.Delete(_dir, true);
         }
 
         private string Folder(string name)
@@ -52,7 +54,7 @@ namespace FolderIconizer.Tests
 
         private string MakeIcon(string name, Icon icon)
         {
-            string path = Path.Combine(Path.GetDirectoryName(_parent), name);
+            string path = Path.Combine(_dir, name);
             using (FileStream stream = File.Create(path))
                 icon.Save(stream);
             return path;
@@ -111,7 +113,7 @@ namespace FolderIconizer.Tests
             MakeIcon("icon.ico", _form.Icon);
             MakeIcon("icon.png", _form.Icon);
             Find("txtFolderPath").Text = Folder(folder);
-            Find("txtIconPath").Text = Path.Combine(Path.GetDirectoryName(_parent), icon);
+            Find("txtIconPath").Text = Path.Combine(_dir, icon);
             Assert.AreEqual(1, Click("btnChangeIcon"));
             Assert.IsEmpty(Directory.GetFileSystemEntries(Folder("a")));
             Assert.AreEqual(3, Directory.GetFileSystemEntries(_parent).Length);
