@@ -129,10 +129,11 @@ namespace FolderIconizer.Tests
             Assert.AreEqual(Folder("b"), Find("txtFolderPath").Text);
         }
 
-        [Test]
-        public void NextFolder_MovesToNextSibling_AndStaysOnTheLast()
+        [TestCase("")]
+        [TestCase("/")]
+        public void NextFolder_MovesToNextSibling_AndStaysOnTheLast(string trailingSeparator)
         {
-            Find("txtFolderPath").Text = Folder("b");
+            Find("txtFolderPath").Text = Folder("b") + trailingSeparator;
             Assert.AreEqual(0, Click("btnNextFolder"));
             Assert.AreEqual(Folder("c"), Find("txtFolderPath").Text);
             Assert.AreEqual(1, Click("btnNextFolder"));

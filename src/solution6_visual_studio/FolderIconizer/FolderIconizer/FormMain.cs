@@ -167,6 +167,9 @@ namespace FolderIconizer
         {
             if (Directory.Exists(folderPath))
             {
+                folderPath = Path.GetFullPath(folderPath);
+                if (folderPath != Path.GetPathRoot(folderPath))
+                    folderPath = folderPath.TrimEnd(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar);
                 DirectoryInfo folderInfo = Directory.GetParent(folderPath);
                 if (folderInfo == null)
                     return;
@@ -174,6 +177,8 @@ namespace FolderIconizer
                 subDirList.Sort();
 
                 int currentIndex = subDirList.IndexOf(folderPath);
+                if (currentIndex == -1)
+                    currentIndex = subDirList.FindIndex(x => string.Equals(x, folderPath, StringComparison.OrdinalIgnoreCase));
                 if (currentIndex == subDirList.Count - 1)
                 {
                     MessageBox.Show("Last folder it is.");
