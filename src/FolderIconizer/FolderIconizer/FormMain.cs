@@ -12,7 +12,7 @@ namespace FolderIconizer
     {
         private string _folderSettingsDirectoryName = "Folder Settings";
         private string _iconFileName = "folderIcon.ico";
-        private string _dekstopIniFileName = "desktop.ini";
+        private string _desktopIniFileName = "desktop.ini";
 
         public FormMain()
         {
@@ -36,7 +36,7 @@ namespace FolderIconizer
                 CopyIconFile(folderPath, iconPath);
                 CreateDesktopIniFile(folderPath, iconPath);
                 HideDesktopIniFile(folderPath);
-                SetFolderAtttributeToSystem(folderPath);
+                SetFolderAttributeToSystem(folderPath);
 
                 MessageBox.Show("Icon changed.");
 
@@ -75,7 +75,7 @@ namespace FolderIconizer
 
         private void CreateDesktopIniFile(string folderPath, string iconPath)
         {
-            string desktopIniPath = Path.Combine(folderPath, _dekstopIniFileName);
+            string desktopIniPath = Path.Combine(folderPath, _desktopIniFileName);
 
             if (File.Exists(desktopIniPath))
             {
@@ -98,7 +98,7 @@ namespace FolderIconizer
 
         private void HideDesktopIniFile(string folderPath)
         {
-            string desktopIniPath = Path.Combine(folderPath, _dekstopIniFileName);
+            string desktopIniPath = Path.Combine(folderPath, _desktopIniFileName);
 
             FileInfo desktopIniFileInfo = new FileInfo(desktopIniPath);
             desktopIniFileInfo.Attributes = FileAttributes.Hidden | FileAttributes.System;
@@ -106,7 +106,7 @@ namespace FolderIconizer
 
         }
 
-        private void SetFolderAtttributeToSystem(string folderPath)
+        private void SetFolderAttributeToSystem(string folderPath)
         {
             if (!((File.GetAttributes(folderPath) & FileAttributes.System) == FileAttributes.System))
             {
